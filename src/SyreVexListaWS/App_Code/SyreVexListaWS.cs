@@ -16,7 +16,7 @@ public class SyreVexListaWS : System.Web.Services.WebService
 {
 	private enum Categoria
 	{ 
-		Refrigerante = 1, Salgadso = 2, Bolacha = 3, Bebida = 4
+		Refrigerante = 1, Salgados = 2, Bolacha = 3, Bebida = 4
 	}
 
 	private static readonly object planilhaLock = new object();
