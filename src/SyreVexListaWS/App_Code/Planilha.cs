@@ -9,7 +9,7 @@ internal struct Planilha
 {
 	#region Variáveis
 	private static Object locked;
-	public static Workbook Sheet { get; set; }
+	public static Workbook Workbook { get; set; }
 	public static Cells Cells { get; set; }
 	public static string dirPlanilha { get; set; }
 	private static string _nomeSheet { get; set; }
@@ -18,29 +18,29 @@ internal struct Planilha
 	#region Métodos
 	public Planilha(string diretorio, string nomeSheet)
 	{
-		Sheet = new Workbook();
+		Workbook = new Workbook();
 		_nomeSheet = nomeSheet;
 
 		using (var fs = new FileStream(diretorio, FileMode.Open))
 		{
-			Sheet.Open(fs);
+			Workbook.Open(fs);
 		}
-		Cells = Sheet.Worksheets[_nomeSheet].Cells;
+		Cells = Workbook.Worksheets[_nomeSheet].Cells;
 	}
 
 	public Planilha(string diretorio)
 	{
-		Sheet = new Workbook();
+		Workbook = new Workbook();
 		using (var fs = new FileStream(diretorio, FileMode.Open))
 		{
-			Sheet.Open(fs);
+			Workbook.Open(fs);
 		}
-		Cells = Sheet.Worksheets[0].Cells;
+		Cells = Workbook.Worksheets[0].Cells;
 	}
 
 	public static Cell[] Celulas(int linha, params int[] colunas)
 	{
-		Cells cells = Sheet.Worksheets[0].Cells;
+		Cells cells = Workbook.Worksheets[0].Cells;
 		Cell[] cellsReturn = new Cell[colunas.Length];
 
 		int count = 0;
